@@ -4,4 +4,4 @@ using System;
 using QuickBrowser;
 using Stubs;
 
-new Device(new App(), Console.Out).Run(new Uri("/About.xaml", UriKind.Relative), Console.In);
+new Device(new App(), Console.Out).Run(new Uri("/MainPage.xaml", UriKind.Relative), Console.In);

@@ -16,21 +16,20 @@ namespace Tests
         readonly Device device;
 
         // Starts the app anew; what the store held stays.
-        public Session(string firstPage)
+        public Session()
         {
             device = new Device(new App(), output);
-            device.Start(new Uri(firstPage, UriKind.Relative));
+            device.Start(new Uri("/MainPage.xaml", UriKind.Relative));
             Started = output.ToString();
         }
 
         public string Started { get; }
-        public bool Running => device.Running;
 
         // Starts the app on an empty store.
-        public static Session Fresh(string firstPage)
+        public static Session Fresh()
         {
             File.Delete(Path.Combine(AppContext.BaseDirectory, "ApplicationSettings.xml"));
-            return new Session(firstPage);
+            return new Session();
         }
 
         // Returns what the device printed for these actions.

@@ -100,14 +100,8 @@ namespace QuickBrowser
         private void go_btn_Click(object sender, EventArgs e)
         {
             if (listBox1.SelectedIndex < 0) return;
-            switch (WebIndex)
-            {
-                // Tabs 1 to 3 map to settings keys "page1" to "page3"; any other tab value writes
-                // nothing but still navigates.
-                case 1: settings["page1"] = SList[listBox1.SelectedIndex].URL; break;
-                case 2: settings["page2"] = SList[listBox1.SelectedIndex].URL; break;
-                case 3: settings["page3"] = SList[listBox1.SelectedIndex].URL; break;
-            }
+            // Tabs 1 to 10 map to settings keys "page1" to "page10".
+            settings["page" + WebIndex] = SList[listBox1.SelectedIndex].URL;
          
             NavigationService.Navigate(new Uri("//MainPage.xaml", UriKind.Relative));
         }

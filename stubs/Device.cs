@@ -24,6 +24,7 @@ namespace Stubs
         readonly TextWriter output;
         string leaving;
         bool away;
+        bool running = true;
 
         public Device(Application app, TextWriter output)
         {
@@ -32,7 +33,6 @@ namespace Stubs
             Current = this;
         }
 
-        public bool Running { get; private set; } = true;
         PhoneApplicationFrame Frame => app.Frame;
         static PhoneApplicationService Service => PhoneApplicationService.Current;
 
@@ -40,8 +40,8 @@ namespace Stubs
         {
             Start(firstPage);
             string line;
-            while (Running && (line = actions.ReadLine()) != null) Do(line);
-            if (Running) Do("close");
+            while (running && (line = actions.ReadLine()) != null) Do(line);
+            if (running) Do("close");
         }
 
         public void Start(Uri firstPage)
@@ -70,14 +70,14 @@ namespace Stubs
                 case "close": Handle(Close); break;
                 default: output.WriteLine("? " + line); return;
             }
-            if (leaving != null && Running)
+            if (leaving != null && running)
             {
                 Show(leaving);
                 leaving = null;
                 away = true;
                 Handle(Service.Deactivate);
             }
-            if (Running && !away) Screen();
+            if (running && !away) Screen();
         }
 
         internal void Show(string text) => output.WriteLine(text);
@@ -89,7 +89,7 @@ namespace Stubs
         // left unhandled, it ends the app.
         void Handle(Action action)
         {
-            while (Running && action != null)
+            while (running && action != null)
             {
                 try
                 {
@@ -118,7 +118,7 @@ namespace Stubs
 
         void End()
         {
-            Running = false;
+            running = false;
             IsolatedStorageSettings.ApplicationSettings.Save();
             output.WriteLine("-- the app has ended");
         }

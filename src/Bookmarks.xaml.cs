@@ -108,7 +108,7 @@ namespace QuickBrowser
 
         private void ok_btn_Click(object sender, RoutedEventArgs e)
         {
-            bool flag = true;
+            bool nameFree = true;
             foreach (garritoMark ele in SList)
             {
                 // A name clash counts unless it is the very entry being edited, so an edit can
@@ -116,10 +116,10 @@ namespace QuickBrowser
                 if (ele.Name == nameTXT.Text && !(EditOrAdd == Bookmarks.EditAdd.edit && SList.IndexOf(ele) == listBox1.SelectedIndex))
                 {
                     MessageBox.Show("名称已经被使用");
-                    flag = false;
+                    nameFree = false;
                 }
             }
-            if (flag)
+            if (nameFree)
             {
                 if (EditOrAdd == Bookmarks.EditAdd.edit)
                 {

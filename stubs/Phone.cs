@@ -30,13 +30,13 @@ namespace Microsoft.Phone.Controls
 
     public class WebBrowser : FrameworkElement
     {
-        public Uri Source { get; private set; }
+        Uri source;
         public event EventHandler<NavigationEventArgs> Navigated;
-        internal override string Shown => Source?.ToString() ?? "";
+        internal override string Shown => source?.ToString() ?? "";
 
         public void Navigate(Uri uri)
         {
-            Source = uri;
+            source = uri;
             Navigated?.Invoke(this, new NavigationEventArgs(uri));
         }
     }

@@ -52,7 +52,7 @@ namespace System.Windows
     {
         internal readonly List<FrameworkElement> Children = new List<FrameworkElement>();
         internal readonly Dictionary<string, object> Names = new Dictionary<string, object>();
-        public string Name { get; set; }
+        internal string Name;
         public Visibility Visibility { get; set; }
         public event EventHandler<RoutedEventArgs> Loaded;
         public object FindName(string name) => Names.GetValueOrDefault(name);
